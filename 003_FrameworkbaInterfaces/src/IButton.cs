@@ -1,0 +1,6 @@
+namespace Framework.baInterfaces
+{
+	public interface IButton : IState
+	{
+	}
+}

@@ -1,0 +1,7 @@
+namespace Framework.baInterfaces
+{
+	public interface ITransactionState
+	{
+		TransactionStateKind TransactionState{get;set;}
+	}
+}
