@@ -32,7 +32,7 @@ namespace Tests
 			bar.TransactionState = bar.BindingManager.DefaultTransactionState;
 		}
 
-		private static void Press(IButton button)
+		internal static void Press(IButton button)
 		{
 			((Button)button).PerformClick();
 		}
@@ -91,6 +91,9 @@ namespace Tests
 		public void CancelAfterTheFirstRowReturnsToTheDefaultState()
 		{
 			Open();
+			Assert.Equal(TransactionStateKind.Unavailable, bar.TransactionState);
+			Press(bar.AddButton);
+			Press(bar.AddButton);
 			Assert.Equal(TransactionStateKind.Unavailable, bar.TransactionState);
 			Press(bar.AddButton);
 			name.Text = "Rome";

@@ -18,9 +18,9 @@ namespace Framework.UI.baController
 			this.bindingManagerBase = bindingManagerBase;
 		}
 
-		private DataSet DataSet
+		private DataTable Table
 		{
-			get {return ((DataView)((CurrencyManager)bindingManagerBase).List).Table.DataSet;}
+			get {return ((DataView)((CurrencyManager)bindingManagerBase).List).Table;}
 		}
 
 		/// <summary>
@@ -46,7 +46,7 @@ namespace Framework.UI.baController
 						if(transactionState == TransactionStateKind.Delete)
 							bindingManagerBase.RemoveAt(bindingManagerBase.Position);
 						else bindingManagerBase.EndCurrentEdit();
-						DataSet.AcceptChanges();
+						Table.DataSet.AcceptChanges();
 						break;
 
 					default:
@@ -60,7 +60,7 @@ namespace Framework.UI.baController
 						)
 						{
 							bindingManagerBase.CancelCurrentEdit();
-							DataSet.RejectChanges();
+							Table.DataSet.RejectChanges();
 							((CurrencyManager)bindingManagerBase).Refresh();
 						}
 						break;
@@ -69,9 +69,12 @@ namespace Framework.UI.baController
 			}
 		}
 
+		/// <summary>
+		/// A row being added is not counted until it is confirmed.
+		/// </summary>
 		public bool IsEmpty
 		{
-			get {return bindingManagerBase.Count == 0;}
+			get {return Table.Rows.Count == 0;}
 		}
 
 		public TransactionStateKind DefaultTransactionState
