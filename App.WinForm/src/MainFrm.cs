@@ -13,7 +13,7 @@ namespace App.WinForm
     private System.Windows.Forms.MainMenu mainMnu;
     private System.Windows.Forms.MenuItem BaseItm;
     private System.Windows.Forms.MenuItem GeoItm;
-    private System.Windows.Forms.MenuItem menuItem1;
+    private System.Windows.Forms.MenuItem LookupItm;
     /// <summary>
     /// Required designer variable.
     /// </summary>
@@ -55,7 +55,7 @@ namespace App.WinForm
       this.mainMnu = new System.Windows.Forms.MainMenu(this.components);
       this.BaseItm = new System.Windows.Forms.MenuItem();
       this.GeoItm = new System.Windows.Forms.MenuItem();
-      this.menuItem1 = new System.Windows.Forms.MenuItem();
+      this.LookupItm = new System.Windows.Forms.MenuItem();
       this.SuspendLayout();
       // 
       // mainMnu
@@ -69,7 +69,7 @@ namespace App.WinForm
       this.BaseItm.Index = 0;
       this.BaseItm.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
                                                                             this.GeoItm,
-                                                                            this.menuItem1});
+                                                                            this.LookupItm});
       this.BaseItm.Text = "Relational Forms";
       // 
       // GeoItm
@@ -79,12 +79,12 @@ namespace App.WinForm
       this.GeoItm.Text = "Master/Detail";
       this.GeoItm.Click += new System.EventHandler(this.GeoItm_Click);
       // 
-      // menuItem1
+      // LookupItm
       // 
-      this.menuItem1.Index = 1;
-      this.menuItem1.Shortcut = System.Windows.Forms.Shortcut.F3;
-      this.menuItem1.Text = "Lookup";
-      this.menuItem1.Click += new System.EventHandler(this.menuItem1_Click);
+      this.LookupItm.Index = 1;
+      this.LookupItm.Shortcut = System.Windows.Forms.Shortcut.F3;
+      this.LookupItm.Text = "Lookup";
+      this.LookupItm.Click += new System.EventHandler(this.LookupItm_Click);
       // 
       // MainFrm
       // 
@@ -124,7 +124,7 @@ namespace App.WinForm
       f.Show();
     }
 
-    private void menuItem1_Click(object sender, System.EventArgs e)
+    private void LookupItm_Click(object sender, System.EventArgs e)
     {
       BaseFrm.LookupForm f = new App.WinForm.BaseFrm.LookupForm();
       f.MdiParent = this;
