@@ -13,7 +13,7 @@ namespace Framework.UI.baController
 		/// Any other form control whose enabled state follows the transaction state;
 		/// SetTransactionStateState casts it to IState.
 		/// </summary>
-		private object obejct2beManaged;
+		private object objectToBeManaged;
 		private StateMachine stMachine=null;
 
 		private TransactionStateCtrl()
@@ -30,7 +30,7 @@ namespace Framework.UI.baController
 			try
 			{
 				TransactionStateCtrl tStCtrl = new TransactionStateCtrl();
-				tStCtrl.obejct2beManaged = obj;
+				tStCtrl.objectToBeManaged = obj;
 				tStCtrl.stMachine = null;
 
 				switch(ComponentDefaultBehaviour)
@@ -119,10 +119,10 @@ namespace Framework.UI.baController
 		{
 			try
 			{
-				if(obejct2beManaged != null)
-					((IState)obejct2beManaged).Enabled
+				if(objectToBeManaged != null)
+					((IState)objectToBeManaged).Enabled
 						=
-						((IState)stMachine[tstate, obejct2beManaged]).Enabled;
+						((IState)stMachine[tstate, objectToBeManaged]).Enabled;
 			}
 			catch (Exception ex)
 			{
